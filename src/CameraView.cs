@@ -505,6 +505,11 @@ namespace SmartEye.UC
                         }
                     }
                     _displayWall.SetCameraFancyBoxes(_camID, frame.Width, frame.Height, previewBoxes.ToArray());
+                    if (Program.detectMode == "manual" && acceptedBoxes.Count > 1)
+                    {
+                        Invoke(new Action(() => FormSelect.GetInstance().ShowDialog(roiFrame, acceptedBoxes)));
+                        acceptedBoxes = Program.selectFaceIdx >= 0 ? new List<FacialSDK.Box> { acceptedBoxes[Program.selectFaceIdx] } : new List<FacialSDK.Box>();
+                    }
                     for (int i = 0; i < acceptedBoxes.Count; i++)
                     {
                         FacialSDK.Box detectBox = acceptedBoxes[i];
@@ -567,8 +572,8 @@ namespace SmartEye.UC
         private void btn_takePicture_Click(object sender, EventArgs e)
         {
             DateTime time = DateTime.Now;
-            string filename = string.Format("{0}\\{1}\\{2}{3}",
-                Application.StartupPath, "input", time.ToString("yyyy-MM-dd__hh-mm-ss"), ".jpg");
+            string filename = Path.Combine(Application.StartupPath, "input", time.ToString("yyyy-MM-dd__hh-mm-ss") + ".jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(filename));
             ulong frameId;
             Bitmap bitmap = null;
             if (!_displayWall.TryGetLatestAiFrameBitmap(_camID, 0, out frameId, out bitmap))

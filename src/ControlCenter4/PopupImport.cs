@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using TGMTcontrols.ListViewClasses;
 using static System.Windows.Forms.ListViewItem;
 using TGMTcs;
 
@@ -30,7 +29,6 @@ namespace SmartEye
 
         private void PopupImport_Load(object sender, EventArgs e)
         {
-            OfficeOpenXml.ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
             txt_filePath.Text = TGMTregistry.GetInstance().ReadString(Name + "txt_filePath", "");
 
             for (int i = 65; i <= 90; i ++)

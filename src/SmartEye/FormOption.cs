@@ -172,6 +172,10 @@ namespace SmartEye
             txt_minRectScore.Value = Program.minRectScore;
             txt_minFaceSize.Text = Program.minFaceSize.ToString();
             chk_checkOcclusion.Checked = Program.checkOcclusion;
+            chk_enablePostRequest.Checked = Program.enablePOSTrequest;
+            txt_urlAPI.Text = Program.postURL;
+            roundedTextBox1.Text = Program.postEmail;
+            txt_secret.Text = Program.postSecret;
             return;
         }
 
@@ -262,7 +266,10 @@ namespace SmartEye
             TGMTini.GetInstance().SaveValue("playSoundSuccess", Program.playSoundSuccess);
 
             // post request
-            
+            Program.enablePOSTrequest = chk_enablePostRequest.Checked;
+            Program.postURL = txt_urlAPI.Text.Trim();
+            Program.postEmail = roundedTextBox1.Text.Trim();
+            Program.postSecret = txt_secret.Text.Trim();
             TGMTini.GetInstance().SaveValue("enablePOSTrequest", Program.enablePOSTrequest);
             TGMTini.GetInstance().SaveValue("postURL", Program.postURL);
             TGMTini.GetInstance().SaveValue("postEmail", Program.postEmail);
@@ -313,7 +320,7 @@ namespace SmartEye
         {
             PopupCamera popup = new PopupCamera();
             popup.FormClosed += new FormClosedEventHandler(this.Popup_FormClosed);
-            popup.ShowDialog(-1);
+            popup.ShowDialog(_cameraIdx);
             return;
         }
 

@@ -21,7 +21,7 @@ namespace SmartEye
             m_personIdx = GetPersonIdx();
         }
 
-        static string EscapeSql(string value)
+        internal static string EscapeSql(string value)
         {
             return value == null ? "" : value.Replace("'", "''");
         }
@@ -154,8 +154,8 @@ namespace SmartEye
                      MessageBoxIcon.Error);
                 return;
             }
-            string sourceDir = Program.saveDir + sourceID + "\\";
-            string targetDir = Program.saveDir + targetID + "\\";
+            string sourceDir = Program.saveDir + sourceID + System.IO.Path.DirectorySeparatorChar;
+            string targetDir = Program.saveDir + targetID + System.IO.Path.DirectorySeparatorChar;
             if (!System.IO.Directory.Exists(targetDir + "appear"))
                 System.IO.Directory.CreateDirectory(targetDir + "appear");
 

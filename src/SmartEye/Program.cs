@@ -34,7 +34,7 @@ namespace SmartEye
         public static int NUM_CAM = 4;
         public static bool inited = false;
         public static int delay = 100;
-        public static string saveDir = "images\\";
+        public static string saveDir = "images" + System.IO.Path.DirectorySeparatorChar;
         public static FaceBank faceBank = null;
         public static AtomicBool isFaceBankBusy = new AtomicBool(false);
         public static int selectFaceIdx = 0;

@@ -1,3 +1,4 @@
+using FacialSDK;
 using Newtonsoft.Json.Linq;
 using SmartEye.Properties;
 using System;
@@ -195,6 +196,7 @@ namespace SmartEye.UC
             // Update UI với thông tin từ result
             lbl_personID.Text = result.personID ?? "";
             lbl_percent.Text = string.Format("{0}%", result.percent);
+            _similarPath = Program.saveDir + result.imagePath;
 
             // Load person information
             _person = PersonMgr.GetPerson(result.personID);

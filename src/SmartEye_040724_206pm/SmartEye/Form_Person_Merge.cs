@@ -54,7 +54,7 @@ namespace SmartEye
             txt_name1.Text = _fromPerson.fullName;
             if (_fromPerson.avatar != null && _fromPerson.avatar != "")
             {
-                var image = TGMTimage.LoadBitmapWithoutLock(_fromPerson.avatar);
+                var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _fromPerson.avatar));
                 pic_avatar1.Image = (Image)TGMTimage.ResizeBitmap(image, pic_avatar1.Width, pic_avatar1.Height);
             }
             ShowDialog();
@@ -82,7 +82,7 @@ namespace SmartEye
             txt_name2.Text = _toPerson.fullName;
             if (_toPerson.avatar != null && _toPerson.avatar != "")
             {
-                var image = TGMTimage.LoadBitmapWithoutLock(_toPerson.avatar);
+                var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _toPerson.avatar));
                 pic_avatar2.Image = (Image)TGMTimage.ResizeBitmap(image, pic_avatar2.Width, pic_avatar2.Height);
             }
             btn_merge.Enabled = true;
@@ -90,7 +90,8 @@ namespace SmartEye
 
         private void btn_merge_Click(object sender, EventArgs e)
         {
-            MergePerson();
+            PersonMgr.MergePerson(_fromPerson.personID, _toPerson.personID);
+            MessageBox.Show("Gộp " + _fromPerson.personID + " vào " + _toPerson.personID + " thành công");
             Close();
         }
         private void MergePerson()
