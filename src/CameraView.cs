@@ -438,8 +438,8 @@ namespace SmartEye.UC
                         Rectangle expandRect = TGMTtransform.Expand(frame.Size, boxRect, 1.2f);
                         CameraWall.FancyBoxDto displayBoxDto = new CameraWall.FancyBoxDto
                         {
-                            X = expandRect.X,
-                            Y = expandRect.Y,
+                            X = expandRect.X + (_quad != null ? _quad.GetBounding().Left : 0),
+                            Y = expandRect.Y + (_quad != null ? _quad.GetBounding().Top : 0),
                             Width = expandRect.Width,
                             Height = expandRect.Height,
                             Argb = Color.Red.ToArgb(),
@@ -507,7 +507,7 @@ namespace SmartEye.UC
                     _displayWall.SetCameraFancyBoxes(_camID, frame.Width, frame.Height, previewBoxes.ToArray());
                     if (Program.detectMode == "manual" && acceptedBoxes.Count > 1)
                     {
-                        Invoke(new Action(() => FormSelect.GetInstance().ShowDialog(roiFrame, acceptedBoxes)));
+                        Invoke(new Action(() => { using (FormSelect formSelect = new FormSelect()) formSelect.ShowDialog(roiFrame, acceptedBoxes); }));
                         acceptedBoxes = Program.selectFaceIdx >= 0 ? new List<FacialSDK.Box> { acceptedBoxes[Program.selectFaceIdx] } : new List<FacialSDK.Box>();
                     }
                     for (int i = 0; i < acceptedBoxes.Count; i++)
