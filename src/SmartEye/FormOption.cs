@@ -186,23 +186,10 @@ namespace SmartEye
 
         private void btn_save_Click(object sender, EventArgs e)
         {
-            // output thickness
-            Program.drawOutput = chk_drawOutput.Checked;
-            TGMTini.GetInstance().SaveValue("drawOutput", Program.drawOutput);
-            Program.thickness = int.Parse(txt_thickness.Text);
-            TGMTini.GetInstance().SaveValue("thickness", Program.thickness);
             // save cloud face reg
             string url = txt_url.Text.Trim();
             string email = txt_email.Text.Trim();
             string key = txt_secretKey.Text.Trim();
-
-            // save detect mode
-            Program.detectMode = this.rd_modeAuto.Checked ? "auto" : "manual";
-            TGMTini.GetInstance().SaveValue("detectMode", Program.detectMode);
-
-            // save hotKey
-            Program.hotKey = (Keys)Enum.Parse(typeof(Keys), this.cb_hotkey.SelectedItem.ToString());
-            TGMTini.GetInstance().SaveValue("hotKey", (int)Program.hotKey);
 
             if (rd_online.Checked)
             {
@@ -224,6 +211,19 @@ namespace SmartEye
                     return;
                 }
             }
+
+            // output thickness
+            Program.drawOutput = chk_drawOutput.Checked;
+            TGMTini.GetInstance().SaveValue("drawOutput", Program.drawOutput);
+            Program.thickness = int.Parse(txt_thickness.Text);
+            TGMTini.GetInstance().SaveValue("thickness", Program.thickness);
+            // save detect mode
+            Program.detectMode = this.rd_modeAuto.Checked ? "auto" : "manual";
+            TGMTini.GetInstance().SaveValue("detectMode", Program.detectMode);
+
+            // save hotKey
+            Program.hotKey = (Keys)Enum.Parse(typeof(Keys), this.cb_hotkey.SelectedItem.ToString());
+            TGMTini.GetInstance().SaveValue("hotKey", (int)Program.hotKey);
 
             Program.autoAddNew = rd_recognizeAll.Checked;
             TGMTini.GetInstance().SaveValue("autoAddNew", Program.autoAddNew);

@@ -17,22 +17,6 @@ namespace SmartEye.Tests
     {
         static readonly string[] Columns = { "cb_ID", "cb_fullName", "cb_department", "cb_position", "cb_imagePath" };
 
-        static readonly HashSet<Form> Answered = new HashSet<Form>();
-
-        // Answers the next message box not yet answered, then runs then; gives its text once it was shown.
-        static Func<string> Answer(DialogResult answer, Action then = null)
-        {
-            string text = null;
-            Ui.WhenShown<Form>(f =>
-            {
-                Answered.Add(f);
-                text = Ui.Get<string>(f, "msgbox_text");
-                f.DialogResult = answer;
-                then?.Invoke();
-            }, f => f.GetType().Name == "MessageBoxForm" && !Answered.Contains(f));
-            return () => text;
-        }
-
         // Opens the import dialog from the main window's Import button; act fills and uses it.
         static void Import(FormMain form, Action<PopupImport> act)
         {
@@ -105,7 +89,7 @@ namespace SmartEye.Tests
                 package.SaveAs(new FileInfo(xlsx));
             }
 
-            Func<string> done = Answer(DialogResult.OK);
+            Func<string> done = Ui.AnswerMessageBox(DialogResult.OK);
             Import(form, popup =>
             {
                 Choose(popup, xlsx, 1, 2, 3, 4, 5);
@@ -143,7 +127,7 @@ namespace SmartEye.Tests
             Import(form, popup =>
             {
                 Choose(popup, missing, 1, 2);
-                refused = Answer(DialogResult.OK);
+                refused = Ui.AnswerMessageBox(DialogResult.OK);
                 Ui.Get<DefaultButton>(popup, "btn_import").PerformClick();
                 popup.Close();
             });
@@ -188,7 +172,7 @@ namespace SmartEye.Tests
                 Ui.Get<DefaultButton>(merge, "btn_searchCCCD").PerformClick();
                 found = (Ui.Get<RoundedTextBox>(merge, "txt_id1").Text, Ui.Get<RoundedTextBox>(merge, "txt_search").Text,
                     Ui.Get<RoundedTextBox>(merge, "txt_name2").Text, Ui.Get<PictureBox>(merge, "pic_avatar2").Image != null);
-                done = Answer(DialogResult.OK);
+                done = Ui.AnswerMessageBox(DialogResult.OK);
                 Ui.Get<DefaultButton>(merge, "btn_merge").PerformClick();
             });
             Ui.Run(() => PopupPerson.GetInstance().ShowDialog(source));
@@ -222,7 +206,7 @@ namespace SmartEye.Tests
 
             object shown = null;
             int left = 0;
-            Func<string> asked = Answer(DialogResult.Yes);
+            Func<string> asked = Ui.AnswerMessageBox(DialogResult.Yes);
             Ui.WhenShown<PopupPerson>(popup =>
             {
                 var samples = Ui.Get<FlowLayoutPanel>(popup, "pnSamples").Controls;
@@ -262,12 +246,12 @@ namespace SmartEye.Tests
             Ui.WhenShown<PopupPerson>(popup =>
             {
                 var samples = Ui.Get<FlowLayoutPanel>(popup, "pnSamples").Controls.OfType<UCsample>().ToList();
-                Func<string> no = Answer(DialogResult.No);
+                Func<string> no = Ui.AnswerMessageBox(DialogResult.No);
                 Ui.Get<DangerButton>(samples.Single(s => kept.EndsWith(s.framePath)), "btn_delete").PerformClick();
                 texts.Add(no());
                 File.Delete(gone);
                 Func<string> missing = null;
-                Answer(DialogResult.Yes, () => missing = Answer(DialogResult.OK));
+                Ui.AnswerMessageBox(DialogResult.Yes, () => missing = Ui.AnswerMessageBox(DialogResult.OK));
                 Ui.Get<DangerButton>(samples.Single(s => gone.EndsWith(s.framePath)), "btn_delete").PerformClick();
                 texts.Add(missing());
                 Ui.Get<Button>(popup, "btn_merge").PerformClick();
@@ -278,7 +262,7 @@ namespace SmartEye.Tests
                 foreach (string search in new[] { " ", "zzz" })
                 {
                     Ui.Get<RoundedTextBox>(merge, "txt_search").Text = search;
-                    Func<string> box = Answer(DialogResult.OK);
+                    Func<string> box = Ui.AnswerMessageBox(DialogResult.OK);
                     Ui.Get<DefaultButton>(merge, "btn_searchCCCD").PerformClick();
                     texts.Add(box());
                 }

@@ -130,16 +130,20 @@ namespace SmartEye.Tests
             });
         }
 
-        // Answers the next message box; returns a function that gives its caption once it was shown.
-        public static Func<string> AnswerMessageBox(DialogResult answer)
+        static readonly HashSet<Form> Answered = new HashSet<Form>();
+
+        // Answers the next message box not yet answered, then runs then; gives its text once it was shown.
+        public static Func<string> AnswerMessageBox(DialogResult answer, Action then = null)
         {
-            string caption = null;
+            string text = null;
             WhenShown<Form>(f =>
             {
-                caption = f.Text;
+                Answered.Add(f);
+                text = Get<string>(f, "msgbox_text");
                 f.DialogResult = answer;
-            }, f => f.GetType().Name == "MessageBoxForm");
-            return () => caption;
+                then?.Invoke();
+            }, f => f.GetType().Name == "MessageBoxForm" && !Answered.Contains(f));
+            return () => text;
         }
 
         public static T Get<T>(object owner, string name)
