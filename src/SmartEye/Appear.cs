@@ -53,7 +53,7 @@ namespace SmartEye
                 timeAppear.ToString("yyyy-MM-dd HH:mm:ss"),
                 elapsed);
             var dataSet = TGMTsqlite.GetInstance().LoadData(str);
-            if (id == 0 && dataSet != null && dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
+            if (id == 0 && dataSet != null)
             {
                 id = int.Parse(dataSet.Tables[0].Rows[0][0].ToString());
             }

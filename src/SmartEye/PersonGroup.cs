@@ -46,7 +46,7 @@ namespace SmartEye
                 PersonMgr.EscapeSql(color),
                 PersonMgr.EscapeSql(soundPath));
             var dataSet = TGMTsqlite.GetInstance().LoadData(str);
-            if (id == 0 && dataSet != null && dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
+            if (id == 0 && dataSet != null)
             {
                 id = int.Parse(dataSet.Tables[0].Rows[0][0].ToString());
             }
