@@ -98,17 +98,16 @@ namespace SmartEye.Tests
 
         public static void StopProgram()
         {
+            var field = typeof(FormMain).GetField("m_instance", BindingFlags.Static | BindingFlags.NonPublic);
             Run(() =>
             {
-                var field = typeof(FormMain).GetField("m_instance", BindingFlags.Static | BindingFlags.NonPublic);
                 var form = (FormMain)field.GetValue(null);
-                if (form != null)
-                {
-                    form.Close();
-                    form.Dispose();
-                }
-                field.SetValue(null, null);
+                form?.Close();
+                form?.Dispose();
             });
+            // a detection still running reports to FormMain.GetInstance(): let it end before a new one is made
+            Thread.Sleep(500);
+            Run(() => field.SetValue(null, null));
         }
 
         // Runs act on the next shown form that matches (a dialog blocks the UI call that opened it).
