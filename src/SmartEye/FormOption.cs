@@ -110,6 +110,7 @@ namespace SmartEye
         private void FormOption_Load(object sender, EventArgs e)
         {
             // Generate F hotkey
+            cb_hotkey.Items.Clear();
             int o = 1;
             for (int i = 112; i <= 123; i++)
             {
@@ -343,12 +344,15 @@ namespace SmartEye
             }
 
             listView1.Items.RemoveAt(idx);
+            Program.cameraConfigs.RemoveAt(idx);
+            Program.NUM_CAM = Program.cameraConfigs.Count;
             SaveCamera();
         }
 
         private void LoadInput()
         {
             listView1.Items.Clear();
+            btn_edit.Enabled = false;
             for (int i = 0; i < Program.NUM_CAM; i++)
             {
                 CameraConfig camConf = Program.cameraConfigs[i];

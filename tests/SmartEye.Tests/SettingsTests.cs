@@ -118,8 +118,8 @@ namespace SmartEye.Tests
         [Fact]
         public void EditCameraWithRecentLinksDeleteAndEnable()
         {
-            Ui.NewFolder("num_camera=4", "camera_1=rtsp://localhost/old", "camera_1_enable=false",
-                "camera_2=rtsp://localhost/cam3", "camera_2_enable=true", "camera_3=rtsp://localhost/gone", "camera_3_enable=true");
+            Ui.NewFolder("num_camera=4", "camera_1=rtsp://localhost/old", "camera_1_enable=false", "camera_2=rtsp://localhost/cam3",
+                "camera_2_enable=true", "camera_2_resolution=1920x1080", "camera_3=rtsp://localhost/gone", "camera_3_enable=true");
             string picture = Ui.Picture("cam.png", 320, 240), picture2 = Ui.Picture("cam2.png", 320, 240);
             Ui.Config("camera_0=" + picture);
             FormMain main = Ui.Restart();
@@ -130,7 +130,16 @@ namespace SmartEye.Tests
             {
                 ListView list = Ui.Get<ListView>(form, "listView1");
                 Ui.Get<TabControl>(form, "verticalTab1").SelectedTab = Ui.Get<TabPage>(form, "tabPage2");
-                // "Cập nhật" on camera 2: a new link and resolution
+                seen.Add("edit " + Ui.Get<Control>(form, "btn_edit").Enabled);  // nothing selected yet
+                // "Xóa" camera 4: asks first
+                list.Items[3].Selected = true;
+                foreach (var answer in new[] { DialogResult.No, DialogResult.Yes })
+                {
+                    var message = Ui.AnswerMessageBox(answer);
+                    Click(form, "btn_delete");
+                    seen.Add(message() + list.Items.Count);
+                }
+                // "Cập nhật" on camera 2: a new link and resolution; the deleted camera stays deleted
                 list.Items[1].Selected = true;
                 WhenShown<PopupCamera>(seen, popup =>
                 {
@@ -144,14 +153,14 @@ namespace SmartEye.Tests
                     Click(popup, "btn_save");
                 });
                 Click(form, "btn_edit");
-                seen.Add(File.ReadAllLines("config.ini").Intersect(new[] { "camera_1=" + picture2, "camera_1_resolution=1920x1080" }).Count().ToString());
-                // double-click on camera 3: its link, replaced by one chosen from the recent links
-                list.Items[1].Selected = false;
+                seen.Add(File.ReadAllLines("config.ini").Intersect(new[] { "camera_1=" + picture2, "camera_1_resolution=1920x1080" }).Count()
+                    + " " + list.Items.Count);
+                // double-click on camera 3: its link, replaced by one chosen from the recent links; its resolution kept
                 list.Items[2].Selected = true;
                 WhenShown<PopupCamera>(seen, popup =>
                 {
                     var stream = Ui.Get<TGMTcontrols.RoundedTextBox>(popup, "txt_cameraStream");
-                    seen.Add(stream.Text);
+                    seen.Add(stream.Text + " " + Ui.Get<ComboBox>(popup, "cb_resolutionCamera").SelectedItem);
                     WhenShown<PopupRecent>(seen, recent =>
                     {
                         ListBox links = Ui.Get<ListBox>(recent, "lst_streams");
@@ -164,15 +173,6 @@ namespace SmartEye.Tests
                     Click(popup, "btn_save");
                 });
                 Ui.Call(form, "listView1_MouseDoubleClick", list, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-                // "Xóa" camera 4: asks first
-                list.Items[2].Selected = false;
-                list.Items[3].Selected = true;
-                foreach (var answer in new[] { DialogResult.No, DialogResult.Yes })
-                {
-                    var message = Ui.AnswerMessageBox(answer);
-                    Click(form, "btn_delete");
-                    seen.Add(message() + list.Items.Count);
-                }
                 // the Enable ticks: camera 1 cannot be switched off
                 list.Items[0].Checked = false;
                 list.Items[2].Checked = false;
@@ -180,13 +180,23 @@ namespace SmartEye.Tests
             });
             Ui.Run(() => Ui.Call(main, "btn_option_Click", null, EventArgs.Empty));
 
-            Assert.Equal(new[] { "rtsp://localhost/old False", "2", "rtsp://localhost/cam3", "rtsp://localhost/recent;" + picture2,
-                "rtsp://localhost/recent", "Bạn có chắc muốn xóa camera này không?4", "Bạn có chắc muốn xóa camera này không?3" }, seen);
+            Assert.Equal(new[] { "edit False", "Bạn có chắc muốn xóa camera này không?4", "Bạn có chắc muốn xóa camera này không?3",
+                "rtsp://localhost/old False", "2 3", "rtsp://localhost/cam3 1920x1080", "rtsp://localhost/recent;" + picture2,
+                "rtsp://localhost/recent" }, seen);
             Assert.Equal(3, Program.cameraConfigs.Count);
             Assert.Equal(new[] { true, true, false }, Program.cameraConfigs.Select(c => c.enable));
             Assert.Equal(new[] { picture, picture2, "rtsp://localhost/recent" }, Program.cameraConfigs.Select(c => c.source));
-            Assert.Equal("1920x1080", Program.cameraConfigs[1].resolution);
+            Assert.Equal(new[] { "1280x720", "1920x1080", "1920x1080" }, Program.cameraConfigs.Select(c => c.resolution));
             Assert.Equal(new[] { 0, 1 }, Ui.Get<List<CameraView>>(main, "_cameraViews").Select(v => v._camID));
+
+            // opened again: the same three cameras, the hotkeys F1..F12 once
+            WhenShown<FormOption>(seen, form =>
+            {
+                seen.Add(Ui.Get<ListView>(form, "listView1").Items.Count + " " + Ui.Get<ComboBox>(form, "cb_hotkey").Items.Count);
+                form.Close();
+            });
+            Ui.Run(() => Ui.Call(main, "btn_option_Click", null, EventArgs.Empty));
+            Assert.Equal("3 12", seen.Last());
             Ui.StopProgram();
         }
     }

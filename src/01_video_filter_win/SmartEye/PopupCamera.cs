@@ -23,6 +23,7 @@ namespace SmartEye
         private void PopupCamera_Load(object sender, EventArgs e)
         {
             LoadCameraResolution();            
+            cb_resolutionCamera.SelectedIndex = Math.Max(0, cb_resolutionCamera.Items.IndexOf(_cameraConfig.resolution));
         }
 
         private void txt_cameraStream_TextChanged(object sender, EventArgs e)
