@@ -316,11 +316,13 @@ namespace SmartEye.UC
             string filename = "ROI.txt";
             if (!File.Exists(filename))
             {
+                SetQuad();
                 return;
             }
             string[] lines = File.ReadAllLines(filename);
             if (lines.Length == 0)
             {
+                SetQuad();
                 return;
             }
             foreach (var line in lines)

@@ -204,7 +204,8 @@ namespace SmartEye
 
                     if (fullName == "" || fullName_lower.Contains("ho ten") || fullName_lower.Contains("ho va ten"))
                     {
-                        TGMTthread.BeginInvokeSafe(this, () => lbl_message.Text = $"Bỏ qua dòng {i} vì thiếu dữ liệu");
+                        string skipped = $"Bỏ qua dòng {i} vì thiếu dữ liệu";
+                        TGMTthread.BeginInvokeSafe(this, () => lbl_message.Text = skipped);
                     }
                     else if (PersonMgr.FindPersonByCCCD(CCCD) != null)
                     {

@@ -88,6 +88,8 @@ namespace SmartEye
         private void btn_merge_Click(object sender, EventArgs e)
         {
             FormMergePerson.GetInstance().ShowDialog(_person);
+            if (PersonMgr.GetPerson(_person.personID) == null)
+                DialogResult = DialogResult.Cancel;
         }
 
         private void InitializeComponent()

@@ -1,6 +1,7 @@
 // Stand-in for the maker's FacialSDK (not served by any registry): YoloFace, FaceDetection and Box.
 // No face model can be had here, so Detect finds, on a coarse grid, the connected regions whose
-// colour differs clearly from the picture's top-left pixel and returns their bounding boxes.
+// colour differs clearly from the picture's most common colour and returns their bounding boxes.
+// Pure black (the fill that a region crop leaves outside its polygon) never counts as a face.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -45,12 +46,12 @@ namespace FacialSDK
             int cell = Math.Max(4, Math.Min(8, Math.Min(width, height) / 64));
             int cols = (width + cell - 1) / cell;
             int rows = (height + cell - 1) / cell;
+            int[] pixels = new int[cols * rows];
             bool[] differs = new bool[cols * rows];
 
             BitmapData data = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
             try
             {
-                int background = Marshal.ReadInt32(data.Scan0);
                 for (int cy = 0; cy < rows; cy++)
                 {
                     int y = Math.Min(cy * cell + cell / 2, height - 1);
@@ -58,14 +59,35 @@ namespace FacialSDK
                     for (int cx = 0; cx < cols; cx++)
                     {
                         int x = Math.Min(cx * cell + cell / 2, width - 1);
-                        int pixel = Marshal.ReadInt32(row, x * 4);
-                        differs[cy * cols + cx] = ColorDistance(pixel, background) > COLOR_THRESHOLD;
+                        pixels[cy * cols + cx] = Marshal.ReadInt32(row, x * 4) & 0xFFFFFF;
                     }
                 }
             }
             finally
             {
                 bmp.UnlockBits(data);
+            }
+
+            // the background: the most common colour of the samples, the black fill left aside
+            Dictionary<int, int> counts = new Dictionary<int, int>();
+            int background = 0, most = 0;
+            foreach (int pixel in pixels)
+            {
+                if (pixel == 0)
+                {
+                    continue;
+                }
+                counts.TryGetValue(pixel, out int n);
+                counts[pixel] = ++n;
+                if (n > most)
+                {
+                    most = n;
+                    background = pixel;
+                }
+            }
+            for (int i = 0; i < pixels.Length; i++)
+            {
+                differs[i] = pixels[i] != 0 && ColorDistance(pixels[i], background) > COLOR_THRESHOLD;
             }
 
             bool[] visited = new bool[cols * rows];

@@ -62,11 +62,11 @@ namespace SmartEye.Tests
             Ui.WaitFor(() => asked && !Ui.Get<AtomicBool>(view, "_isDetecting").Get());
         }
 
-        // the boxes that the view hands to the camera renderer
-        static CameraWall.FancyBoxDto[] Boxes(CameraView view)
+        // what the view hands to the camera renderer: its "boxes", its "roi"
+        static T Drawn<T>(CameraView view, string field)
         {
             var cameras = Ui.Get<System.Collections.IDictionary>(Ui.Get<object>(view, "_displayWall"), "_cameras");
-            return Ui.Get<CameraWall.FancyBoxDto[]>(cameras[0], "boxes");
+            return Ui.Get<T>(cameras[0], field);
         }
 
         static Rectangle Expanded(Rectangle face)
@@ -98,7 +98,7 @@ namespace SmartEye.Tests
             Assert.Contains(status, t => t.StartsWith("Camera 1: Bỏ qua khuôn mặt do score 0.19"));
             Assert.Contains("Camera 1: Khuôn mặt quá nhỏ 64 | 64 < 100px", status);
             Assert.Contains("Camera 1: Bỏ qua do khuôn mặt chạm biên", status);
-            CameraWall.FancyBoxDto[] boxes = Boxes(view);
+            CameraWall.FancyBoxDto[] boxes = Drawn<CameraWall.FancyBoxDto[]>(view, "boxes");
             Assert.Equal(Color.LimeGreen.ToArgb(), boxes.Single(b => b.X == 24 && b.Y == 24).Argb);
             Assert.Equal(5, boxes.Count(b => b.Argb == Color.Red.ToArgb()));
 
@@ -170,11 +170,12 @@ namespace SmartEye.Tests
         {
             Ui.NewFolder("detectMode=manual", "hotKey=116");
             Ui.Config("camera_0=" + Ui.Picture("two.png", 800, 512, (FaceA, Color.Blue), (FaceB, Color.Red)));
-            string roi = Path.Combine(Ui.Dir, "ROI.txt"), other = "3 0 0 10 0 10 10 0 10 20 20";
-            File.WriteAllLines(roi, new[] { other });
+            string roi = Path.Combine(Ui.Dir, "ROI.txt");
+            File.WriteAllLines(roi, new[] { "0 0 0 10 0 10 10 0 10 800 512" });
             FormMain form = Ui.Restart(holdQueue: true);
             CameraView view = View(form);
-            Point[] quad = { new Point(440, 80), new Point(680, 80), new Point(680, 400), new Point(440, 400) };
+            // not a rectangle: the crop is black outside it
+            Point[] quad = { new Point(460, 80), new Point(700, 100), new Point(670, 420), new Point(440, 380) };
 
             Ui.WhenShown<FormROI>(f =>
             {
@@ -186,18 +187,20 @@ namespace SmartEye.Tests
                 Ui.Get<Button>(f, "btn_save").PerformClick();
             });
             Ui.Run(() => Ui.Call(view, "btn_crop_Click", null, EventArgs.Empty));
-            Assert.Equal(new[] { other, "0 440 80 680 80 680 400 440 400 800 512" }, File.ReadAllLines(roi));
+            Assert.Equal(new[] { "0 460 80 700 100 670 420 440 380 800 512" }, File.ReadAllLines(roi));
+            Assert.Equal(quad, Ui.Run(() => Drawn<Point[]>(view, "roi")));
 
             Hotkey(form, view);  // only face B is inside: queued without FormSelect
             Ui.WaitFor(() => Queued(form).Length > 0);
-            Assert.Equal(new Size(240, 320), Queued(form).Single().bmpFrame.Size);
-            CameraWall.FancyBoxDto shown = Boxes(view).Single();  // drawn where face B is in the frame
+            Assert.Equal(new Size(260, 340), Queued(form).Single().bmpFrame.Size);
+            CameraWall.FancyBoxDto shown = Drawn<CameraWall.FancyBoxDto[]>(view, "boxes").Single();  // drawn where face B is in the frame
             Assert.Equal(Expanded(FaceB).Location, new Point(shown.X, shown.Y));
 
-            // Clear removes the line, and the view drops the region at once: both faces again
+            // Clear removes the line, and the view drops the region at once, drawn or not: both faces again
             Ui.WhenShown<FormROI>(f => Ui.Get<Button>(f, "btn_clear").PerformClick());
             Ui.Run(() => Ui.Call(view, "btn_crop_Click", null, EventArgs.Empty));
-            Assert.Equal(new[] { other }, File.ReadAllLines(roi));
+            Assert.Empty(File.ReadAllLines(roi));
+            Assert.Null(Ui.Run(() => Drawn<Point[]>(view, "roi")));
             HotkeyAndCancel(form, view);
             Ui.StopProgram();
         }

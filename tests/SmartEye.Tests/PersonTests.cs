@@ -89,14 +89,18 @@ namespace SmartEye.Tests
                 package.SaveAs(new FileInfo(xlsx));
             }
 
-            Func<string> done = Ui.AnswerMessageBox(DialogResult.OK);
+            string lastMessage = null;
+            PopupImport shown = null;
+            Func<string> done = Ui.AnswerMessageBox(DialogResult.OK, () => lastMessage = Ui.Get<ToolStripStatusLabel>(shown, "lbl_message").Text);
             Import(form, popup =>
             {
+                shown = popup;
                 Choose(popup, xlsx, 1, 2, 3, 4, 5);
                 Ui.Get<DefaultButton>(popup, "btn_import").PerformClick();
             });
 
             Assert.Equal("Đã import thành công 2 người mới và cập nhật 0 người có sẵn", done());
+            Assert.Equal("Bỏ qua dòng 5 vì thiếu dữ liệu", lastMessage);
             Assert.Equal(2, Count("Person"));
             Assert.Equal(1, Count("PersonGroup"));
             PersonGroup group = PersonGroupMgr.FindPersonGroup("Kế toán");
@@ -159,25 +163,35 @@ namespace SmartEye.Tests
             new Appear { personID = "P0001", imagePath = Path.Combine("P0001", "appear", "t_face.png"), framePath = Path.Combine("P0001", "appear", "t_frame.jpg"), percent = 88 }.Save();
             Program.faceBank.LoadFaceList(Program.saveDir);
 
-            object found = null;
+            object typed = null, found = null;
             Func<string> done = null;
+            DialogResult afterMerge = DialogResult.None;
             Ui.WhenShown<PopupPerson>(popup =>
             {
+                popup.DialogResult = DialogResult.None;  // Mono keeps the result of the last dialog
                 Ui.Get<Button>(popup, "btn_merge").PerformClick();
-                popup.Close();
+                afterMerge = popup.DialogResult;  // the person is gone: the popup closes itself
+                if (afterMerge == DialogResult.None)
+                    popup.Close();
             });
             Ui.WhenShown<FormMergePerson>(merge =>
             {
-                Ui.Get<RoundedTextBox>(merge, "txt_search").Text = "tran thi";
-                Ui.Get<DefaultButton>(merge, "btn_searchCCCD").PerformClick();
-                found = (Ui.Get<RoundedTextBox>(merge, "txt_id1").Text, Ui.Get<RoundedTextBox>(merge, "txt_search").Text,
+                var search = Ui.Get<RoundedTextBox>(merge, "txt_search");
+                var canMerge = Ui.Get<DefaultButton>(merge, "btn_merge");
+                search.Text = "tran thi";  // typed: a letter key searches nothing, Enter does
+                Ui.Call(search, "OnKeyUp", new KeyEventArgs(Keys.I));
+                typed = (search.Text, canMerge.Enabled);
+                Ui.Call(search, "OnKeyUp", new KeyEventArgs(Keys.Enter));
+                found = (Ui.Get<RoundedTextBox>(merge, "txt_id1").Text, search.Text,
                     Ui.Get<RoundedTextBox>(merge, "txt_name2").Text, Ui.Get<PictureBox>(merge, "pic_avatar2").Image != null);
                 done = Ui.AnswerMessageBox(DialogResult.OK);
-                Ui.Get<DefaultButton>(merge, "btn_merge").PerformClick();
+                canMerge.PerformClick();
             });
-            Ui.Run(() => PopupPerson.GetInstance().ShowDialog(source));
+            Assert.Equal(DialogResult.Cancel, Ui.Run(() => PopupPerson.GetInstance().ShowDialog(source)));
 
+            Assert.Equal(("tran thi", false), typed);
             Assert.Equal(("P0001", "P0002", "Trần Thị Bình", true), found);
+            Assert.Equal(DialogResult.Cancel, afterMerge);
             Assert.Equal("Gộp P0001 vào P0002 thành công", done());
             Assert.False(Directory.Exists(Path.Combine(Program.saveDir, "P0001")));
             Assert.True(File.Exists(Path.Combine(Program.saveDir, "P0002", "appear", "t_face.png")));
@@ -259,6 +273,8 @@ namespace SmartEye.Tests
             });
             Ui.WhenShown<FormMergePerson>(merge =>
             {
+                Ui.Get<RoundedTextBox>(merge, "txt_search").Text = "P0001";
+                Ui.Get<DefaultButton>(merge, "btn_searchCCCD").PerformClick();
                 foreach (string search in new[] { " ", "zzz" })
                 {
                     Ui.Get<RoundedTextBox>(merge, "txt_search").Text = search;

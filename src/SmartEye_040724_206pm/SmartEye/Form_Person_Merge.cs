@@ -40,7 +40,8 @@ namespace SmartEye
 
         private void txt_search_KeyUp(object sender, KeyEventArgs e)
         {
-            FindPerson();
+            if (e.KeyCode == Keys.Enter)
+                FindPerson();
         }
 
         internal void ShowDialog(Person person)
@@ -75,6 +76,7 @@ namespace SmartEye
             _toPerson = PersonMgr.FindPerson(id);
             if (_toPerson == null)
             {
+                btn_merge.Enabled = false;
                 MessageBox.Show("Không tìm thấy người này trong hệ thống");
                 return;
             }
