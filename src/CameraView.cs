@@ -412,11 +412,13 @@ namespace SmartEye.UC
                 Bitmap imageClone = TGMTimage.FastClone(frame);
                 if (_quad != null && _quad.points.Count == 4)
                 {
+                    imageClone.Dispose();
                     imageClone = TGMTimage.CropToPolygon(frame, _quad.points);
                 }
                 double ratioX = 1.0;
                 double ratioY = 1.0;
                 roiFrame = TGMTimage.FastClone(imageClone);
+                imageClone.Dispose();
                 FacialSDK.FaceDetection results = _yoloFace.Detect(roiFrame);
                 if (results == null || results.boxes == null || results.boxes.Count == 0)
                 {
@@ -494,6 +496,7 @@ namespace SmartEye.UC
                             }
                             else
                             {
+                                cropBitmap.Dispose();
                                 if (_quad != null)
                                 {
                                     Rectangle box = _quad.GetBounding();

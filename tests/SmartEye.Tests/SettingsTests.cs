@@ -197,6 +197,18 @@ namespace SmartEye.Tests
             });
             Ui.Run(() => Ui.Call(main, "btn_option_Click", null, EventArgs.Empty));
             Assert.Equal("3 12", seen.Last());
+
+            // the one shared dialog, for camera 1 and then camera 2: Enable can be changed again, camera 2's own resolution
+            foreach (int camera in new[] { 0, 1 })
+            {
+                WhenShown<PopupCamera>(seen, popup =>
+                {
+                    seen.Add(Ui.Get<CheckBox>(popup, "chk_enable").Enabled + " " + Ui.Get<ComboBox>(popup, "cb_resolutionCamera").SelectedItem);
+                    popup.Close();
+                });
+                Ui.Run(() => PopupCamera.GetInstance().ShowDialog(camera));
+            }
+            Assert.Equal(new[] { "False 1280x720", "True 1920x1080" }, seen.Skip(seen.Count - 2));
             Ui.StopProgram();
         }
     }

@@ -64,6 +64,7 @@ namespace SmartEye
 
             LoadWebcam();
             chk_enable.Checked = _cameraConfig.enable;
+            chk_enable.Enabled = true;
             if (cameraIndex == 0)
             {
                 chk_enable.Checked = true;
