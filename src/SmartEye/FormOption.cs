@@ -111,11 +111,9 @@ namespace SmartEye
         {
             // Generate F hotkey
             cb_hotkey.Items.Clear();
-            int o = 1;
-            for (int i = 112; i <= 123; i++)
+            for (int i = (int)Keys.F1; i <= (int)Keys.F12; i++)
             {
-                cb_hotkey.Items.Add(String.Format("F{0}", o));
-                o++;
+                cb_hotkey.Items.Add(((Keys)i).ToString());
             }
         }
 
@@ -132,7 +130,7 @@ namespace SmartEye
             rd_online.Checked = txt_url.Enabled = txt_email.Enabled = txt_secretKey.Enabled = Program.enableCloud;
 
             // select detect mode          
-            if (Program.detectMode == "auto")
+            if (Program.detectMode == DetectMode.auto)
             {
                 rd_modeAuto.Checked = true;
             }
@@ -140,7 +138,7 @@ namespace SmartEye
             {
                 rd_modeManual.Checked = true;
             }
-            cb_hotkey.Enabled = Program.detectMode == "manual";
+            cb_hotkey.Enabled = Program.detectMode == DetectMode.manual;
 
             // load cb_hotkey
             for (int i = 0; i < cb_hotkey.Items.Count; i++)
@@ -219,7 +217,7 @@ namespace SmartEye
             Program.thickness = int.Parse(txt_thickness.Text);
             TGMTini.GetInstance().SaveValue("thickness", Program.thickness);
             // save detect mode
-            Program.detectMode = this.rd_modeAuto.Checked ? "auto" : "manual";
+            Program.detectMode = this.rd_modeAuto.Checked ? DetectMode.auto : DetectMode.manual;
             TGMTini.GetInstance().SaveValue("detectMode", Program.detectMode);
 
             // save hotKey

@@ -65,7 +65,7 @@ namespace SmartEye {
 
             for (int i = 0; i < boxes.Count; i++) {
                 Box bb = boxes[i];
-                Rectangle newRect = TGMTtransform.Expand(bmp.Size, bb.rect, 1.2f);
+                Rectangle newRect = TGMTtransform.Expand(bmp.Size, bb.rect, Program.expandRatio);
 
                 Box box = new Box();
                 box.rect = newRect;

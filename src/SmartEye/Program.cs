@@ -11,7 +11,7 @@ namespace SmartEye
         public static int session = 20;
         public static string title = "";
         public const float expandRatio = 1.2f;
-        public static string detectMode = "auto";
+        public static string detectMode = DetectMode.auto;
         public static Keys hotKey = Keys.F5;
         public static string weightPath = @"model/best_facedetect.onnx";
         public static string classesPath = @"model/facedetect.names";

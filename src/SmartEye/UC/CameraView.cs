@@ -78,7 +78,7 @@ namespace SmartEye.UC
             {
                 InitNativeDisplay(_cameraConfig.source, pnCamera0);
                 LoadQuads();
-                if (Program.detectMode == "auto")
+                if (Program.detectMode == DetectMode.auto)
                 {
                     StartDetect();
                 }
@@ -424,7 +424,7 @@ namespace SmartEye.UC
                 {
                     _displayWall.ClearCameraFancyBoxes(_camID);
                     System.Threading.Thread.Sleep(Program.delay < 10 ? 10 : Program.delay);
-                    if (Program.detectMode == "manual")
+                    if (Program.detectMode == DetectMode.manual)
                     {
                         FormMain.GetInstance().PrintMessage(string.Format("Camera {0}: Không phát hiện khuôn mặt", _camID + 1), 2000);
                     }
@@ -439,7 +439,7 @@ namespace SmartEye.UC
                     {
                         FacialSDK.Box detectBox = results.boxes[i];
                         Rectangle boxRect = detectBox.rect;
-                        Rectangle expandRect = TGMTtransform.Expand(frame.Size, boxRect, 1.2f);
+                        Rectangle expandRect = TGMTtransform.Expand(frame.Size, boxRect, Program.expandRatio);
                         CameraWall.FancyBoxDto displayBoxDto = new CameraWall.FancyBoxDto
                         {
                             X = expandRect.X + (_quad != null ? _quad.GetBounding().Left : 0),
@@ -510,7 +510,7 @@ namespace SmartEye.UC
                         }
                     }
                     _displayWall.SetCameraFancyBoxes(_camID, frame.Width, frame.Height, previewBoxes.ToArray());
-                    if (Program.detectMode == "manual" && acceptedBoxes.Count > 1)
+                    if (Program.detectMode == DetectMode.manual && acceptedBoxes.Count > 1)
                     {
                         Invoke(new Action(() => { using (FormSelect formSelect = new FormSelect()) formSelect.ShowDialog(roiFrame, acceptedBoxes); }));
                         acceptedBoxes = Program.selectFaceIdx >= 0 ? new List<FacialSDK.Box> { acceptedBoxes[Program.selectFaceIdx] } : new List<FacialSDK.Box>();
@@ -519,7 +519,7 @@ namespace SmartEye.UC
                     {
                         FacialSDK.Box detectBox = acceptedBoxes[i];
                         Rectangle boxRect = detectBox.rect;
-                        Rectangle expandRect = TGMTtransform.Expand(frame.Size, boxRect, 1.2f);
+                        Rectangle expandRect = TGMTtransform.Expand(frame.Size, boxRect, Program.expandRatio);
                         Bitmap imagetClone = TGMTimage.FastClone(roiFrame);
                         WaitingFace wdata = new WaitingFace();
                         wdata.bmpFrame = imagetClone;
