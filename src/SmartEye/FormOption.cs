@@ -48,7 +48,7 @@ namespace SmartEye
         private TabPage tabPage3;
         private TGMTcontrols.RoundedTextBox txt_secret;
         private Label label2;
-        private TGMTcontrols.RoundedTextBox roundedTextBox1;
+        private TGMTcontrols.RoundedTextBox txt_postEmail;
         private TGMTcontrols.RoundedTextBox txt_urlAPI;
         private Label label13;
         private Label label17;
@@ -173,7 +173,7 @@ namespace SmartEye
             chk_checkOcclusion.Checked = Program.checkOcclusion;
             chk_enablePostRequest.Checked = Program.enablePOSTrequest;
             txt_urlAPI.Text = Program.postURL;
-            roundedTextBox1.Text = Program.postEmail;
+            txt_postEmail.Text = Program.postEmail;
             txt_secret.Text = Program.postSecret;
             return;
         }
@@ -267,7 +267,7 @@ namespace SmartEye
             // post request
             Program.enablePOSTrequest = chk_enablePostRequest.Checked;
             Program.postURL = txt_urlAPI.Text.Trim();
-            Program.postEmail = roundedTextBox1.Text.Trim();
+            Program.postEmail = txt_postEmail.Text.Trim();
             Program.postSecret = txt_secret.Text.Trim();
             TGMTini.GetInstance().SaveValue("enablePOSTrequest", Program.enablePOSTrequest);
             TGMTini.GetInstance().SaveValue("postURL", Program.postURL);
@@ -315,7 +315,7 @@ namespace SmartEye
         }
 
         /* Camera Setting */
-        private void btn_add_Click(object sender, EventArgs e)
+        private void btn_edit_Click(object sender, EventArgs e)
         {
             PopupCamera popup = new PopupCamera();
             popup.FormClosed += new FormClosedEventHandler(this.Popup_FormClosed);
@@ -511,7 +511,7 @@ namespace SmartEye
             label17 = new Label();
             label13 = new Label();
             txt_urlAPI = new TGMTcontrols.RoundedTextBox();
-            roundedTextBox1 = new TGMTcontrols.RoundedTextBox();
+            txt_postEmail = new TGMTcontrols.RoundedTextBox();
             label2 = new Label();
             tabPage6 = new TabPage();
             groupBox3 = new TGMTcontrols.ColorGroupBox();
@@ -1145,7 +1145,7 @@ namespace SmartEye
             ((Control)btn_edit).TabIndex = 4;
             ((Control)btn_edit).Text = "Cập nhật";
             btn_edit.Transparency = false;
-            ((Control)btn_edit).Click += new EventHandler(btn_add_Click);
+            ((Control)btn_edit).Click += new EventHandler(btn_edit_Click);
             listView1.CheckBoxes = true;
             listView1.Columns.AddRange(new ColumnHeader[6]
             {
@@ -1200,7 +1200,7 @@ namespace SmartEye
             ((Control)colorGroupBox5).Controls.Add((Control)label17);
             ((Control)colorGroupBox5).Controls.Add((Control)label13);
             ((Control)colorGroupBox5).Controls.Add((Control)txt_urlAPI);
-            ((Control)colorGroupBox5).Controls.Add((Control)roundedTextBox1);
+            ((Control)colorGroupBox5).Controls.Add((Control)txt_postEmail);
             ((Control)colorGroupBox5).Controls.Add((Control)label2);
             ((Control)colorGroupBox5).Dock = DockStyle.Top;
             ((Control)colorGroupBox5).Font = new Font("Segoe UI", 11f, FontStyle.Bold);
@@ -1293,37 +1293,37 @@ namespace SmartEye
             ((Control)txt_urlAPI).TabIndex = 200;
             ((Control)txt_urlAPI).TabStop = false;
             txt_urlAPI.TextAlign = HorizontalAlignment.Left;
-            ((Control)roundedTextBox1).BackColor = Color.Transparent;
-            roundedTextBox1.BackgroundColor = Color.White;
-            roundedTextBox1.BorderColor = Color.FromArgb(92, 133, 200);
-            roundedTextBox1.Button.Active1 = Color.DodgerBlue;
-            roundedTextBox1.Button.Active2 = Color.DeepSkyBlue;
-            roundedTextBox1.Button.DialogResult = DialogResult.OK;
-            roundedTextBox1.Button.Icon = (Image)null;
-            roundedTextBox1.Button.ImageLocation = new Point(0, 0);
-            roundedTextBox1.Button.ImageSize = new Size(22, 22);
-            roundedTextBox1.Button.Inactive1 = Color.DeepSkyBlue;
-            roundedTextBox1.Button.Inactive2 = Color.DodgerBlue;
-            ((Control)roundedTextBox1.Button).Location = new Point(0, 0);
-            ((Control)roundedTextBox1.Button).Name = "";
-            roundedTextBox1.Button.Radius = 0;
-            roundedTextBox1.Button.Stroke = 0;
-            roundedTextBox1.Button.StrokeColor = Color.Gray;
-            ((Control)roundedTextBox1.Button).TabIndex = 1;
-            roundedTextBox1.Button.Transparency = false;
-            ((Control)roundedTextBox1.Button).Visible = false;
-            ((Control)roundedTextBox1).Font = new Font("Segoe UI", 11f);
-            ((Control)roundedTextBox1).ForeColor = SystemColors.WindowText;
-            ((Control)roundedTextBox1).Location = new Point(105, 125);
-            roundedTextBox1.Multiline = false;
-            ((Control)roundedTextBox1).Name = "roundedTextBox1";
-            roundedTextBox1.NumberOnly = false;
-            ((Control)roundedTextBox1).Padding = new Padding(5);
-            roundedTextBox1.Radius = 4;
-            ((Control)roundedTextBox1).Size = new Size(226, 30);
-            ((Control)roundedTextBox1).TabIndex = 204;
-            ((Control)roundedTextBox1).TabStop = false;
-            roundedTextBox1.TextAlign = HorizontalAlignment.Left;
+            ((Control)txt_postEmail).BackColor = Color.Transparent;
+            txt_postEmail.BackgroundColor = Color.White;
+            txt_postEmail.BorderColor = Color.FromArgb(92, 133, 200);
+            txt_postEmail.Button.Active1 = Color.DodgerBlue;
+            txt_postEmail.Button.Active2 = Color.DeepSkyBlue;
+            txt_postEmail.Button.DialogResult = DialogResult.OK;
+            txt_postEmail.Button.Icon = (Image)null;
+            txt_postEmail.Button.ImageLocation = new Point(0, 0);
+            txt_postEmail.Button.ImageSize = new Size(22, 22);
+            txt_postEmail.Button.Inactive1 = Color.DeepSkyBlue;
+            txt_postEmail.Button.Inactive2 = Color.DodgerBlue;
+            ((Control)txt_postEmail.Button).Location = new Point(0, 0);
+            ((Control)txt_postEmail.Button).Name = "";
+            txt_postEmail.Button.Radius = 0;
+            txt_postEmail.Button.Stroke = 0;
+            txt_postEmail.Button.StrokeColor = Color.Gray;
+            ((Control)txt_postEmail.Button).TabIndex = 1;
+            txt_postEmail.Button.Transparency = false;
+            ((Control)txt_postEmail.Button).Visible = false;
+            ((Control)txt_postEmail).Font = new Font("Segoe UI", 11f);
+            ((Control)txt_postEmail).ForeColor = SystemColors.WindowText;
+            ((Control)txt_postEmail).Location = new Point(105, 125);
+            txt_postEmail.Multiline = false;
+            ((Control)txt_postEmail).Name = "txt_postEmail";
+            txt_postEmail.NumberOnly = false;
+            ((Control)txt_postEmail).Padding = new Padding(5);
+            txt_postEmail.Radius = 4;
+            ((Control)txt_postEmail).Size = new Size(226, 30);
+            ((Control)txt_postEmail).TabIndex = 204;
+            ((Control)txt_postEmail).TabStop = false;
+            txt_postEmail.TextAlign = HorizontalAlignment.Left;
             label2.AutoSize = true;
             label2.Font = new Font("Segoe UI", 11f);
             label2.ForeColor = Color.FromArgb(21, 66, 139);

@@ -96,7 +96,7 @@ namespace SmartEye {
             _inited = true;
         }
 
-        private void FormImage_SizeChanged(object sender, EventArgs e) {
+        private void FormSelect_SizeChanged(object sender, EventArgs e) {
             if (!_inited) return;
             AdjustSize();
         }
@@ -132,11 +132,11 @@ namespace SmartEye {
             m_defaultColor = Color.FromArgb(TGMTregistry.GetInstance().ReadInt("defaultColor", Color.Blue.ToArgb()));
         }
 
-        private Rectangle ConvertToDrawRect(Rectangle drawRect) {
-            int x = (int)(drawRect.X / m_scaleX);
-            int y = (int)(drawRect.Y / m_scaleY);
-            int w = (int)(drawRect.Width / m_scaleX);
-            int h = (int)(drawRect.Height / m_scaleY);
+        private Rectangle ConvertToDrawRect(Rectangle imageRect) {
+            int x = (int)(imageRect.X / m_scaleX);
+            int y = (int)(imageRect.Y / m_scaleY);
+            int w = (int)(imageRect.Width / m_scaleX);
+            int h = (int)(imageRect.Height / m_scaleY);
 
             return new Rectangle(x, y, w, h);
         }
@@ -162,15 +162,15 @@ namespace SmartEye {
         }
         public List<Point> ConvertToDrawPoint(List<Point> points) {
             //convert to draw rect for redraw
-            List<Point> drawRect = new List<Point>();
+            List<Point> drawPoints = new List<Point>();
             for (int i = 0; i < points.Count; i++) {
                 Point p = points[i];
                 Point point = new Point();
                 point.X = (int)(p.X / m_scaleX);
                 point.Y = (int)(p.Y / m_scaleY);
-                drawRect.Add(point);
+                drawPoints.Add(point);
             }
-            return drawRect;
+            return drawPoints;
         }
         public Point ConvertToDrawPoint(Point p) {
             Point point = new Point();
@@ -268,10 +268,10 @@ namespace SmartEye {
         
         private Colision CheckColision(Point p, Box box) {
             Colision result = Colision.None;
-            Rectangle cnvItem = this.ConvertToDrawRect(box.rect);
+            Rectangle drawRect = this.ConvertToDrawRect(box.rect);
             
             //find inside
-            if (TGMTshape.IsInsideRect(p, cnvItem)) {
+            if (TGMTshape.IsInsideRect(p, drawRect)) {
                 result = Colision.All;
             }
 
@@ -411,7 +411,7 @@ namespace SmartEye {
             this.Text = "Chọn khuôn mặt";
             this.Load += new System.EventHandler(this.FormSelect_Load);
             this.Shown += new System.EventHandler(this.FormSelect_Shown);
-            this.SizeChanged += new System.EventHandler(this.FormImage_SizeChanged);
+            this.SizeChanged += new System.EventHandler(this.FormSelect_SizeChanged);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

@@ -129,9 +129,9 @@ namespace SmartEye
                 return "P0001";
             else
             {
-                var centerID = int.Parse(dataTable.Rows[0][0].ToString().Replace("P", ""));
-                centerID += 1;
-                return "P" + string.Format("{0:0000}", centerID);
+                var idNumber = int.Parse(dataTable.Rows[0][0].ToString().Replace("P", ""));
+                idNumber += 1;
+                return "P" + string.Format("{0:0000}", idNumber);
             }
         }
         public static void MergePerson(string sourceID, string targetID)
@@ -164,10 +164,10 @@ namespace SmartEye
             {
                 if (file.Contains("avatar"))
                 {
-                    string name0 = System.IO.Path.GetFileNameWithoutExtension(file);
-                    string ext0 = System.IO.Path.GetExtension(file);
-                    string name1 = DateTime.Now.ToString("yyyy-MM-dd.HH-mm-ss") + "_" + name0 + ext0;
-                    string targetPath = System.IO.Path.Combine(targetDir, name1);
+                    string fileName = System.IO.Path.GetFileNameWithoutExtension(file);
+                    string ext = System.IO.Path.GetExtension(file);
+                    string newName = DateTime.Now.ToString("yyyy-MM-dd.HH-mm-ss") + "_" + fileName + ext;
+                    string targetPath = System.IO.Path.Combine(targetDir, newName);
                     System.IO.File.Move(file, targetPath);
                 }
                 else

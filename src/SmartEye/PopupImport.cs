@@ -223,13 +223,13 @@ namespace SmartEye
 
                         image_url = Path.Combine(folderPath, image_url);
                         Bitmap bm = TGMTimage.LoadBitmapWithoutLock(image_url);
-                        var vecFacial = Program.faceBank.Recognize(bm, false, true);
+                        var facial = Program.faceBank.Recognize(bm, false, true);
 
                         Person person = new Person
                         {
                             CCCD = CCCD,
-                            personID = vecFacial.personID,
-                            avatar = vecFacial.imagePath,
+                            personID = facial.personID,
+                            avatar = facial.imagePath,
                             fullName = fullName,
                             fullName_ascii = fullName_lower,
                             personGroup_id = group.id,

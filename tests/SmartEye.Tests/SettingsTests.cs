@@ -15,7 +15,7 @@ namespace SmartEye.Tests
         static readonly string[] Controls = { "txt_title", "txt_numResult", "chk_drawOutput", "txt_thickness", "rd_modeAuto",
             "cb_hotkey", "rd_recognizeAll", "rd_online", "txt_url", "txt_email", "txt_secretKey", "txt_delay", "txt_imageDir",
             "num_session", "chk_enableVoice", "txt_percent", "chk_playSoundSuccess", "chk_enablePostRequest", "txt_urlAPI",
-            "roundedTextBox1", "txt_secret", "txt_minRectScore", "chk_checkOcclusion", "txt_minFaceSize" };
+            "txt_postEmail", "txt_secret", "txt_minRectScore", "chk_checkOcclusion", "txt_minFaceSize" };
 
         static string[] ProgramValues()
         {

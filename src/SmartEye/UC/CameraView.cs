@@ -520,9 +520,9 @@ namespace SmartEye.UC
                         FacialSDK.Box detectBox = acceptedBoxes[i];
                         Rectangle boxRect = detectBox.rect;
                         Rectangle expandRect = TGMTtransform.Expand(frame.Size, boxRect, Program.expandRatio);
-                        Bitmap imagetClone = TGMTimage.FastClone(roiFrame);
+                        Bitmap frameClone = TGMTimage.FastClone(roiFrame);
                         WaitingFace wdata = new WaitingFace();
-                        wdata.bmpFrame = imagetClone;
+                        wdata.bmpFrame = frameClone;
                         wdata.rectExpanded = expandRect;
                         wdata.camIdx = _camID;
                         wdata.score = detectBox.score;
