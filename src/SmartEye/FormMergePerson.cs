@@ -56,7 +56,7 @@ namespace SmartEye
             if (_fromPerson.avatar != null && _fromPerson.avatar != "")
             {
                 var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _fromPerson.avatar));
-                pic_avatar1.Image = (Image)TGMTimage.ResizeBitmap(image, pic_avatar1.Width, pic_avatar1.Height);
+                pic_avatar1.Image = TGMTimage.ResizeBitmap(image, pic_avatar1.Width, pic_avatar1.Height);
             }
             ShowDialog();
         }
@@ -85,7 +85,7 @@ namespace SmartEye
             if (_toPerson.avatar != null && _toPerson.avatar != "")
             {
                 var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _toPerson.avatar));
-                pic_avatar2.Image = (Image)TGMTimage.ResizeBitmap(image, pic_avatar2.Width, pic_avatar2.Height);
+                pic_avatar2.Image = TGMTimage.ResizeBitmap(image, pic_avatar2.Width, pic_avatar2.Height);
             }
             btn_merge.Enabled = true;
         }

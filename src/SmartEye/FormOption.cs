@@ -164,7 +164,7 @@ namespace SmartEye
 
             txt_percent.Text = Program.percent.ToString();
             num_session.Text = Program.session.ToString();
-            txt_imageDir.Text = Program.saveDir.ToString();
+            txt_imageDir.Text = Program.saveDir;
             chk_playSoundSuccess.Checked = Program.playSoundSuccess;
             chk_enableVoice.Checked = Program.enableVoice;
             txt_delay.Text = Program.delay.ToString();

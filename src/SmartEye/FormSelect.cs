@@ -119,8 +119,8 @@ namespace SmartEye {
         private void ChangePen() {
             m_brushSelected = new SolidBrush(Color.FromArgb(100, m_selectedColor));
             m_brushDefault = new SolidBrush(Color.FromArgb(100, m_defaultColor));
-            m_penSelected = new Pen(m_selectedColor, (float)m_thickness);
-            m_penDefault = new Pen(m_defaultColor, (float)m_thickness);
+            m_penSelected = new Pen(m_selectedColor, m_thickness);
+            m_penDefault = new Pen(m_defaultColor, m_thickness);
         }
 
         private void LoadOption() {
@@ -146,8 +146,8 @@ namespace SmartEye {
             int parentW = panel2.Width;
             int parentH = panel2.Height;
 
-            m_aspect = (double)_bmp.Width / (double)_bmp.Height;
-            double parentAspect = (double)parentW / (double)parentH;
+            m_aspect = (double)_bmp.Width / _bmp.Height;
+            double parentAspect = (double)parentW / parentH;
 
             if (m_aspect > parentAspect) {
                 pictureBox1.Width = parentW;
@@ -157,8 +157,8 @@ namespace SmartEye {
                 pictureBox1.Width = (int)(pictureBox1.Height * m_aspect);
             }
 
-            m_scaleX = (double)_bmp.Width / (double)(double)pictureBox1.Width;
-            m_scaleY = (double)_bmp.Height / (double)pictureBox1.Height;
+            m_scaleX = (double)_bmp.Width / pictureBox1.Width;
+            m_scaleY = (double)_bmp.Height / pictureBox1.Height;
         }
         public List<Point> ConvertToDrawPoint(List<Point> points) {
             //convert to draw rect for redraw
@@ -182,9 +182,6 @@ namespace SmartEye {
         private void pictureBox1_Paint(object sender, PaintEventArgs e) {
             if (pictureBox1.Image == null) return;
             if (_boxes.Count == 0) return;
-
-            Pen greenPen = new Pen(Color.Blue, 2);
-            int offset = (ANCHOR_WIDTH / 2);
 
             for (int i = 0; i < _boxes.Count; i++) {
                 Box bb = _boxes[i];
@@ -217,9 +214,6 @@ namespace SmartEye {
             if (pictureBox1.Image == null) return;
 
             m_currentPoint = Clamp(e.Location, new Point(0, 0), new Point(pictureBox1.Width, pictureBox1.Height));
-
-            int dX = m_currentPoint.X - m_startPoint.X;
-            int dY = m_currentPoint.Y - m_startPoint.Y;
 
             ChangeCursor(e.Location);
             pictureBox1.Refresh();

@@ -47,7 +47,7 @@ namespace SmartEye
 
         public int GetPersonIdx()
         {            
-            var str = String.Format("select personID from User where email='admin' and isDeleted='0'", 0);
+            var str = "select personID from User where email='admin' and isDeleted='0'";
             var dataSet = TGMTsqlite.GetInstance().LoadData(str);
             if (dataSet == null)
                 return 0;
@@ -119,7 +119,7 @@ namespace SmartEye
 
         public static string GetNextPersonID()
         {
-            var str = String.Format("select personID from Person where isDeleted='0'order by personID desc limit 1", 0);
+            var str = "select personID from Person where isDeleted='0'order by personID desc limit 1";
             var dataSet = TGMTsqlite.GetInstance().LoadData(str);
             if (dataSet == null)
                 return "P0001";

@@ -454,7 +454,7 @@ namespace SmartEye.UC
                             previewBoxes.Add(displayBoxDto);
                             continue;
                         }
-                        if ((double)boxRect.Width / (double)boxRect.Height > 1.5 || (double)boxRect.Height / (double)boxRect.Width > 1.5)
+                        if ((double)boxRect.Width / boxRect.Height > 1.5 || (double)boxRect.Height / boxRect.Width > 1.5)
                         {
                             previewBoxes.Add(displayBoxDto);
                             continue;

@@ -340,8 +340,7 @@ namespace SmartEye.UC
             
             try
             {
-                string sPath = "/api/appear/add";
-                TGMTonline.SendPOSTrequest(Program.url + sPath, data, OnResponse, 0);
+                TGMTonline.SendPOSTrequest(Program.url + "/api/appear/add", data, OnResponse, 0);
             }
             catch(Exception ex)
             {
