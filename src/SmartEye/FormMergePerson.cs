@@ -46,6 +46,9 @@ namespace SmartEye
 
         internal void ShowDialog(Person person)
         {
+            pic_avatar1.Image?.Dispose();
+            pic_avatar1.Image = null;
+            pic_avatar2.Image?.Dispose();
             pic_avatar2.Image = null;
             txt_search.Text = "";
             txt_name2.Text = "";
@@ -55,8 +58,8 @@ namespace SmartEye
             txt_name1.Text = _fromPerson.fullName;
             if (_fromPerson.avatar != null && _fromPerson.avatar != "")
             {
-                var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _fromPerson.avatar));
-                pic_avatar1.Image = TGMTimage.ResizeBitmap(image, pic_avatar1.Width, pic_avatar1.Height);
+                using (var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _fromPerson.avatar)))
+                    pic_avatar1.Image = TGMTimage.ResizeBitmap(image, pic_avatar1.Width, pic_avatar1.Height);
             }
             ShowDialog();
         }
@@ -74,6 +77,9 @@ namespace SmartEye
                 return;
             }
             _toPerson = PersonMgr.FindPerson(id);
+            txt_name2.Text = "";
+            pic_avatar2.Image?.Dispose();
+            pic_avatar2.Image = null;
             if (_toPerson == null)
             {
                 btn_merge.Enabled = false;
@@ -84,8 +90,8 @@ namespace SmartEye
             txt_name2.Text = _toPerson.fullName;
             if (_toPerson.avatar != null && _toPerson.avatar != "")
             {
-                var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _toPerson.avatar));
-                pic_avatar2.Image = TGMTimage.ResizeBitmap(image, pic_avatar2.Width, pic_avatar2.Height);
+                using (var image = TGMTimage.LoadBitmapWithoutLock(Path.Combine(Program.saveDir, _toPerson.avatar)))
+                    pic_avatar2.Image = TGMTimage.ResizeBitmap(image, pic_avatar2.Width, pic_avatar2.Height);
             }
             btn_merge.Enabled = true;
         }

@@ -211,6 +211,18 @@ namespace SmartEye
                 }
             }
 
+            foreach (Control box in new Control[] { txt_thickness, txt_delay, txt_numResult, txt_minFaceSize })
+            {
+                if (!int.TryParse(box.Text, out _))
+                {
+                    MessageBox.Show("Vui lòng nhập số hợp lệ.",
+                                  "Lỗi",
+                                   MessageBoxButtons.OK,
+                                   MessageBoxIcon.Error);
+                    return;
+                }
+            }
+
             // output thickness
             Program.drawOutput = chk_drawOutput.Checked;
             TGMTini.GetInstance().SaveValue("drawOutput", Program.drawOutput);

@@ -117,6 +117,10 @@ namespace SmartEye {
         }
 
         private void ChangePen() {
+            m_brushSelected.Dispose();
+            m_brushDefault.Dispose();
+            m_penSelected.Dispose();
+            m_penDefault.Dispose();
             m_brushSelected = new SolidBrush(Color.FromArgb(100, m_selectedColor));
             m_brushDefault = new SolidBrush(Color.FromArgb(100, m_defaultColor));
             m_penSelected = new Pen(m_selectedColor, m_thickness);
@@ -126,6 +130,7 @@ namespace SmartEye {
         private void LoadOption() {
             ANCHOR_SIZE = new Size(ANCHOR_WIDTH, ANCHOR_WIDTH);
             int fontSize = TGMTregistry.GetInstance().ReadInt("numFontSize", 14);
+            myFont?.Dispose();
             myFont = new Font("Arial", fontSize);
             m_thickness = TGMTregistry.GetInstance().ReadInt("thickness", m_thickness);
             m_selectedColor = Color.FromArgb(TGMTregistry.GetInstance().ReadInt("selectedColor", Color.Red.ToArgb()));

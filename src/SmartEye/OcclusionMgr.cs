@@ -33,10 +33,8 @@ namespace SmartEye {
 
         public YOLOobject Detect(string filePath) {
             if (!File.Exists(filePath)) return null;
-            Bitmap bmp = new Bitmap(filePath);
-            YOLOobject result = Predict(bmp);
-            bmp.Dispose();
-            return result;
+            using (Bitmap bmp = new Bitmap(filePath))
+                return Predict(bmp);
         }
 
         public YOLOobject Predict(Bitmap bmp) {

@@ -195,7 +195,7 @@ namespace SmartEye
             cb_resolutionCamera.Items.Add("1280x720");
             cb_resolutionCamera.Items.Add("1920x1080");
             cb_resolutionCamera.Items.Add("2160x1440");
-            cb_resolutionCamera.Items.Add("3820x2160");
+            cb_resolutionCamera.Items.Add("3840x2160");
             cb_resolutionCamera.SelectedIndex = 0;
         }
 

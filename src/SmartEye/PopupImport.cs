@@ -116,6 +116,11 @@ namespace SmartEye
 
         private void btn_import_Click(object sender, EventArgs e)
         {
+            if (backgroundWorker1.IsBusy)
+            {
+                return;
+            }
+
             if (!File.Exists(txt_filePath.Text))
             {
                 MessageBox.Show("File không tồn tại, vui lòng chọn lại file excel", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -224,6 +229,7 @@ namespace SmartEye
                         image_url = Path.Combine(folderPath, image_url);
                         Bitmap bm = TGMTimage.LoadBitmapWithoutLock(image_url);
                         var facial = Program.faceBank.Recognize(bm, false, true);
+                        bm.Dispose();
 
                         Person person = new Person
                         {

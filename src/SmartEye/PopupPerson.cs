@@ -52,6 +52,11 @@ namespace SmartEye
         // the samples are the images directly inside saveDir/<personID>/
         private void LoadSamples()
         {
+            foreach (UCsample old in pnSamples.Controls.OfType<UCsample>().ToList())
+            {
+                old.picImage.Image?.Dispose();
+                old.Dispose();
+            }
             pnSamples.Controls.Clear();
             string dir = Path.Combine(Program.saveDir, _person.personID);
             if (!Directory.Exists(dir))

@@ -76,9 +76,9 @@ namespace SmartEye
             {
                 Application.Run(FormMain.GetInstance());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Lỗi", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

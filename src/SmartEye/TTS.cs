@@ -4,6 +4,7 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using NAudio.Wave;
+using Newtonsoft.Json;
 
 namespace SmartEye
 {
@@ -30,26 +31,24 @@ namespace SmartEye
         }
         public async Task PlayTts(string name)
         {
-            string json = "{\"text\":\"Xin chào " + name + ".\",\"voice\":\"Thùy Dung\",\"format\":\"mp3\",\"bitrate_kbps\":96}";
+            string json = "{\"text\":" + JsonConvert.ToString("Xin chào " + name + ".") + ",\"voice\":\"Thùy Dung\",\"format\":\"mp3\",\"bitrate_kbps\":96}";
             using (var content = new StringContent(json, Encoding.UTF8, "application/json"))
             {
                 var resp = await client.PostAsync(url, content);
                 resp.EnsureSuccessStatusCode();
                 var bytes = await resp.Content.ReadAsByteArrayAsync();
 
-                var stream = new MemoryStream(bytes, writable: false);
-
-                var reader = new Mp3FileReader(stream);
-                var output = new WaveOutEvent();
-                output.Init(reader);
-                output.Play();
-                while (output.PlaybackState == PlaybackState.Playing)
+                using (var stream = new MemoryStream(bytes, writable: false))
+                using (var reader = new Mp3FileReader(stream))
+                using (var output = new WaveOutEvent())
                 {
-                    await Task.Delay(100);
+                    output.Init(reader);
+                    output.Play();
+                    while (output.PlaybackState == PlaybackState.Playing)
+                    {
+                        await Task.Delay(100);
+                    }
                 }
-                output.Dispose();
-                reader.Dispose();
-                stream.Dispose();
             }
         }
 

@@ -130,6 +130,14 @@ namespace SmartEye.Tests
                 Assert.Equal(new Size(800, 512), bmp.Size);
             Assert.Equal(file, Ui.Status());
             Directory.Delete(dir, true);
+
+            Func<string> refused = Ui.AnswerMessageBox(DialogResult.OK);
+            Ui.Run(() =>
+            {
+                view.Stop();
+                Ui.Call(view, "btn_takePicture_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("Camera chưa kết nối", refused());
             Ui.StopProgram();
         }
 

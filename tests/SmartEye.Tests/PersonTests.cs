@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using OfficeOpenXml;
 using SmartEye.UC;
 using TGMTcontrols;
@@ -91,16 +94,19 @@ namespace SmartEye.Tests
 
             string lastMessage = null;
             PopupImport shown = null;
+            Exception secondClick = null;
             Func<string> done = Ui.AnswerMessageBox(DialogResult.OK, () => lastMessage = Ui.Get<ToolStripStatusLabel>(shown, "lbl_message").Text);
             Import(form, popup =>
             {
                 shown = popup;
                 Choose(popup, xlsx, 1, 2, 3, 4, 5);
                 Ui.Get<DefaultButton>(popup, "btn_import").PerformClick();
+                secondClick = Record.Exception(() => Ui.Get<DefaultButton>(popup, "btn_import").PerformClick());  // still importing
             });
 
             Assert.Equal("Đã import thành công 2 người mới và cập nhật 0 người có sẵn", done());
             Assert.Equal("Bỏ qua dòng 5 vì thiếu dữ liệu", lastMessage);
+            Assert.Null(secondClick);
             Assert.Equal(2, Count("Person"));
             Assert.Equal(1, Count("PersonGroup"));
             PersonGroup group = PersonGroupMgr.FindPersonGroup("Kế toán");
@@ -227,7 +233,7 @@ namespace SmartEye.Tests
                 shown = (Ui.Get<TextBox>(popup, "txt_personID").Text, Ui.Get<TextBox>(popup, "txt_fullName").Text, samples.Count);
                 UCsample sample = samples.OfType<UCsample>().Single(s => s.framePath.EndsWith("s1.png"));
                 Ui.Get<DangerButton>(sample, "btn_delete").PerformClick();
-                left = samples.Count;
+                left = sample.IsDisposed ? samples.Count : -1;
                 Ui.Get<TextBox>(popup, "txt_fullName").Text = " Lê Thị Hoa ";
                 Ui.Get<TextBox>(popup, "txt_CCCD").Text = "0123";
                 Ui.Get<TextBox>(popup, "txt_phone").Text = "0909";
@@ -254,9 +260,14 @@ namespace SmartEye.Tests
             Person person = NewPerson("P0001", "Nguyễn Văn An", 1);
             string kept = Sample(Path.Combine("P0001", "s1.png"), Color.Red);
             string gone = Sample(Path.Combine("P0001", "s2.png"), Color.Blue);
+            Person other = NewPerson("P0002", "Trần Thị Bình", 1, Path.Combine("P0002", "b.png"));
+            Sample(other.avatar, Color.Lime);
+            Ui.WhenShown<FormMergePerson>(merge => merge.Close());
+            Ui.Run(() => FormMergePerson.GetInstance().ShowDialog(other));  // the merge dialog last showed an avatar
 
             var texts = new List<string>();
             bool canMerge = true;
+            object shownAfter = null;
             Ui.WhenShown<PopupPerson>(popup =>
             {
                 var samples = Ui.Get<FlowLayoutPanel>(popup, "pnSamples").Controls.OfType<UCsample>().ToList();
@@ -273,7 +284,7 @@ namespace SmartEye.Tests
             });
             Ui.WhenShown<FormMergePerson>(merge =>
             {
-                Ui.Get<RoundedTextBox>(merge, "txt_search").Text = "P0001";
+                Ui.Get<RoundedTextBox>(merge, "txt_search").Text = "P0002";
                 Ui.Get<DefaultButton>(merge, "btn_searchCCCD").PerformClick();
                 foreach (string search in new[] { " ", "zzz" })
                 {
@@ -283,6 +294,8 @@ namespace SmartEye.Tests
                     texts.Add(box());
                 }
                 canMerge = Ui.Get<DefaultButton>(merge, "btn_merge").Enabled;
+                shownAfter = (Ui.Get<PictureBox>(merge, "pic_avatar1").Image, Ui.Get<RoundedTextBox>(merge, "txt_name2").Text,
+                    Ui.Get<PictureBox>(merge, "pic_avatar2").Image);
                 merge.Close();
             });
             Ui.Run(() => PopupPerson.GetInstance().ShowDialog(person));
@@ -291,12 +304,13 @@ namespace SmartEye.Tests
                 "Vui lòng nhập thông tin để tìm kiếm", "Không tìm thấy người này trong hệ thống" }, texts);
             Assert.True(File.Exists(kept));
             Assert.False(canMerge);
+            Assert.Equal(((Image)null, "", (Image)null), shownAfter);  // neither the last person's avatar nor the last one found
             Ui.StopProgram();
         }
 
         // What UCresultWPF's Recognize reads and writes: the group's rules, the session time, the history.
         [Fact]
-        public void RecognitionDataKeepsGroupRulesSessionAndHistory()
+        public async Task RecognitionDataKeepsGroupRulesSessionAndHistory()
         {
             Ui.NewFolder();
             Ui.Restart();
@@ -319,6 +333,22 @@ namespace SmartEye.Tests
             appear.Save();
             Appear listed = Assert.Single(AppearMgr.GetListAppear("P0007"));
             Assert.Equal((appear.id, 71.5f, seen), (listed.id, listed.percent, listed.timeAppear));
+
+            // the greeting's name goes to the speech service as a JSON string
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:23333/");
+            listener.Start();
+            Task<string> request = Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                context.Response.StatusCode = 500;
+                context.Response.Close();
+                return body;
+            });
+            await Assert.ThrowsAnyAsync<Exception>(() => TTS.GetInstance().PlayTts("Bé \"Na\" \\"));
+            listener.Stop();
+            Assert.Equal("Xin chào Bé \"Na\" \\.", (string)JObject.Parse(await request)["text"]);
             Ui.StopProgram();
         }
     }

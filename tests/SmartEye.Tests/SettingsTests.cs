@@ -91,22 +91,24 @@ namespace SmartEye.Tests
             {
                 shown = Shown(form);
                 Enter(form, after);
-                foreach (var (email, key) in new[] { ("sai-email", "k2"), ("b@localhost.vn", " ") })
+                foreach (var (email, key, size) in new[] { ("sai-email", "k2", "120"), ("b@localhost.vn", " ", "120"), ("b@localhost.vn", "k2", "") })
                 {
                     Ui.Get<Control>(form, "txt_email").Text = email;
                     Ui.Get<Control>(form, "txt_secretKey").Text = key;
+                    Ui.Get<Control>(form, "txt_minFaceSize").Text = size;
                     var message = Ui.AnswerMessageBox(DialogResult.OK);
                     Click(form, "btn_save");
                     refused.Add(message() + form.Visible + (File.ReadAllText(Path.Combine(Ui.Dir, "config.ini")) == ini)
                         + ProgramValues().SequenceEqual(before));
                 }
-                Ui.Get<Control>(form, "txt_secretKey").Text = "k2";
+                Ui.Get<Control>(form, "txt_minFaceSize").Text = "120";
                 Click(form, "btn_save");
             });
             Ui.Run(() => Ui.Call(main, "btn_option_Click", null, EventArgs.Empty));
 
             Assert.Equal(before, shown);
-            Assert.Equal(new[] { "Email không hợp lệ.TrueTrueTrue", "Secret Key không được để trống.TrueTrueTrue" }, refused);
+            Assert.Equal(new[] { "Email không hợp lệ.TrueTrueTrue", "Secret Key không được để trống.TrueTrueTrue",
+                "Vui lòng nhập số hợp lệ.TrueTrueTrue" }, refused);
             after[9] = "b@localhost.vn";
             Assert.Equal(after, ProgramValues());
             Assert.Equal("Cổng B", Ui.Run(() => main.Text));

@@ -294,7 +294,7 @@ namespace SmartEye.UC
                         frame.Dispose();
                         _isDetecting.Set(false);
                         await Task.Delay(1000);
-                        _displayWall.ClearCameraFancyBoxes(_camID);
+                        _displayWall?.ClearCameraFancyBoxes(_camID);
                     }
                 });
             }
@@ -576,8 +576,13 @@ namespace SmartEye.UC
 
         private void btn_takePicture_Click(object sender, EventArgs e)
         {
+            if (_displayWall == null)
+            {
+                MessageBox.Show("Camera chưa kết nối", "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             DateTime time = DateTime.Now;
-            string filename = Path.Combine(Application.StartupPath, "input", time.ToString("yyyy-MM-dd__hh-mm-ss") + ".jpg");
+            string filename = Path.Combine(Application.StartupPath, "input", time.ToString("yyyy-MM-dd__HH-mm-ss") + ".jpg");
             Directory.CreateDirectory(Path.GetDirectoryName(filename));
             ulong frameId;
             Bitmap bitmap = null;
@@ -587,6 +592,7 @@ namespace SmartEye.UC
                 return;
             }
             bitmap.Save(filename, System.Drawing.Imaging.ImageFormat.Jpeg);
+            bitmap.Dispose();
             FormMain.GetInstance().PrintSuccess(filename, 2000);
             System.Diagnostics.Process.Start(filename);
         }

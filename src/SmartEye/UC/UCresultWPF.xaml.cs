@@ -78,6 +78,7 @@ namespace SmartEye.UC
                 imgFace.Source = BitmapToImageSource(newFace);
                 imgFace.Width = newFace.Width;
                 imgFace.Height = newFace.Height;
+                newFace.Dispose();
                 imgFace.Stretch = System.Windows.Media.Stretch.None;
 
                 lbl_camera.Text = "Camera " + (cameraId + 1);
